@@ -41,15 +41,14 @@ namespace Zalvotia.Ics.SteamCuring.Records.Dtos
             get
             {
                 // Either timestamp missing means the phase is unfinished or never began, so the
-                // duration reads as 0 rather than null.
-                if (HoldingStartTime == null || WarmUpStartTime == null)
+                // duration reads as 0 rather than null; so does a holding start before warm-up.
+                if (HoldingStartTime == null || WarmUpStartTime == null || HoldingStartTime < WarmUpStartTime)
                 {
                     return 0;
                 }
 
                 // Rounds the seconds between warm-up start and holding start to a whole number,
-                // e.g. 08:00:00 to 09:30:00 gives 5400. If holding starts before warm-up the
-                // difference is negative and Convert.ToUInt32 throws OverflowException.
+                // e.g. 08:00:00 to 09:30:00 gives 5400.
                 return Convert.ToUInt32((HoldingStartTime.Value - WarmUpStartTime.Value).TotalSeconds);
             }
         }
@@ -60,13 +59,13 @@ namespace Zalvotia.Ics.SteamCuring.Records.Dtos
         {
             get
             {
-                if (CoolDownStartTime == null || HoldingStartTime == null)
+                if (CoolDownStartTime == null || HoldingStartTime == null || CoolDownStartTime < HoldingStartTime)
                 {
                     return 0;
                 }
 
                 // Holding duration runs from holding start to cool-down start, e.g. 09:30 to 13:30
-                // gives 14400. Out-of-order times throw OverflowException.
+                // gives 14400. Out-of-order times read 0.
                 return Convert.ToUInt32((CoolDownStartTime.Value - HoldingStartTime.Value).TotalSeconds);
             }
         }
@@ -77,13 +76,13 @@ namespace Zalvotia.Ics.SteamCuring.Records.Dtos
         {
             get
             {
-                if (EndTime == null || CoolDownStartTime == null)
+                if (EndTime == null || CoolDownStartTime == null || EndTime < CoolDownStartTime)
                 {
                     return 0;
                 }
 
                 // Cool-down duration runs from cool-down start to the end time. A negative span
-                // throws instead of returning 0.
+                // reads 0.
                 return Convert.ToUInt32((EndTime.Value - CoolDownStartTime.Value).TotalSeconds);
             }
         }

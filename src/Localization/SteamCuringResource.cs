@@ -1,0 +1,7 @@
+namespace Zalvotia.Ics.SteamCuring.Localization
+{
+    public class SteamCuringResource
+    {
+
+    }
+}
