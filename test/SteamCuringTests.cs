@@ -93,7 +93,7 @@ namespace Zalvotia.Ics.SteamCuring
         }
 
         [Fact]
-        public async Task Stations_create_get_update_delete()
+        public async Task Stations_create_get_update_delete_then_404()
         {
             var id = await CreateAsync("crud");
             await _http.PutAsJsonAsync($"clients/{id}", new CreateUpdateSteamCuringClientDto { Name = "renamed" });
